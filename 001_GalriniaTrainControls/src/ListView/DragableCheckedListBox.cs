@@ -67,7 +67,9 @@ namespace Galrinia.Train.Controls.ListView
             // Drag coordinates are in screen space. A drop below the last item gives -1.
             int index = IndexFromPoint(PointToClient(new Point(drgevent.X, drgevent.Y)));
             //将拖动的结点从Items中暂时去掉
-            object obj = SelectedItem;
+            // The dragged item comes from the drag data: under Mono the selection follows the
+            // mouse during the drag, so SelectedItem is the item under the drop point by now.
+            object obj = drgevent.Data.GetData(drgevent.Data.GetFormats()[0]);
             Items.Remove(obj);
             if (index < 0)
             {
