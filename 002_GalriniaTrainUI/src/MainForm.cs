@@ -301,7 +301,8 @@ namespace Galrinia.Train.UI
         /// </summary>
         private void txtOut_LinkClicked(object sender, LinkClickedEventArgs e)
         {
-            System.Diagnostics.Process.Start(e.LinkText);
+            // Mono finds no handler for a link of its own, so the desktop's xdg-open is named.
+            System.Diagnostics.Process.Start("xdg-open", e.LinkText);
         }
 
         /// 全选车次
@@ -1288,7 +1289,7 @@ namespace Galrinia.Train.UI
         {
             // The link target is set in code just before it is opened through the shell.
             this.linkLabel1.Links[0].LinkData = "http://weibo.com/feihongtech";
-            System.Diagnostics.Process.Start(e.Link.LinkData.ToString());
+            System.Diagnostics.Process.Start("xdg-open", e.Link.LinkData.ToString());
         }
 
         private string GetAssemblyPath()
