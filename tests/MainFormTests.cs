@@ -91,6 +91,17 @@ namespace Galrinia.Train.Tests
             return File.Exists(file) ? File.ReadAllText(file) : string.Empty;
         }
 
+        /// <summary>
+        /// Whether the window is on the screen, as X sees it.
+        /// </summary>
+        private bool OnScreen()
+        {
+            Process info = Process.Start(new ProcessStartInfo("xwininfo", "-id " + form.Handle) { UseShellExecute = false, RedirectStandardOutput = true });
+            string state = info.StandardOutput.ReadToEnd();
+            info.WaitForExit();
+            return state.Contains("IsViewable");
+        }
+
         private void WaitFor(Func<bool> condition, string what)
         {
             Stopwatch watch = Stopwatch.StartNew();
@@ -371,9 +382,9 @@ namespace Galrinia.Train.Tests
                 NotifyIcon tray = Get<NotifyIcon>("notifyIcon");
                 Assert.IsTrue(tray.Visible);
                 form.WindowState = FormWindowState.Minimized;
-                WaitFor(() => !form.Visible && form.WindowState == FormWindowState.Normal, "the window to hide");
+                WaitFor(() => !form.Visible && !OnScreen(), "the window to hide");
                 Raise(tray, "OnDoubleClick", EventArgs.Empty);
-                WaitFor(() => form.Visible && form.WindowState == FormWindowState.Normal, "the window to come back");
+                WaitFor(() => form.Visible && form.WindowState == FormWindowState.Normal && OnScreen(), "the window to come back");
                 using (Answer(DialogResult.No))
                 {
                     tray.ContextMenuStrip.Items[0].PerformClick();

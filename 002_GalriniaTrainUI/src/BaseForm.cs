@@ -13,6 +13,12 @@ namespace Galrinia.Train.UI
     {
         protected NotifyIcon notifyIcon;
 
+        /// <summary>
+        /// Set while the window comes back from the tray, until it is normal again: under Mono it
+        /// first reports the minimised state that it had.
+        /// </summary>
+        private bool restoring;
+
         public BaseForm()
         {
             notifyIcon = new NotifyIcon { ContextMenuStrip = new ContextMenuStrip() };
@@ -32,12 +38,13 @@ namespace Galrinia.Train.UI
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);
-            if (EnableNotifyIcon && WindowState == FormWindowState.Minimized)
+            if (WindowState == FormWindowState.Normal)
+            {
+                restoring = false;
+            }
+            if (EnableNotifyIcon && WindowState == FormWindowState.Minimized && !restoring)
             {
                 Hide();
-                // Normal again while hidden, so that it comes back as it was: under Mono a window
-                // shown while minimised stays minimised.
-                WindowState = FormWindowState.Normal;
                 if (!string.IsNullOrEmpty(notifyIcon.BalloonTipText))
                 {
                     notifyIcon.ShowBalloonTip(3000);
@@ -47,6 +54,9 @@ namespace Galrinia.Train.UI
 
         private void notifyIcon_DoubleClick(object sender, EventArgs e)
         {
+            // Normal before it is shown: under Mono a form shown while minimised is minimised again.
+            restoring = true;
+            WindowState = FormWindowState.Normal;
             Show();
             Activate();
         }
