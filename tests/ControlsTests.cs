@@ -17,6 +17,13 @@ namespace Galrinia.Train.Tests
             {
                 OnDragDrop(new DragEventArgs(new DataObject(item), 0, screenPoint.X, screenPoint.Y, DragDropEffects.All, DragDropEffects.Move));
             }
+
+            public DragDropEffects DragOver(IDataObject data)
+            {
+                DragEventArgs drgevent = new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.Move);
+                OnDragOver(drgevent);
+                return drgevent.Effect;
+            }
         }
 
         private Form form;
@@ -68,16 +75,28 @@ namespace Galrinia.Train.Tests
         public void DroppedItemMovesToTheDropPositionOrToTheEnd()
         {
             DropList list = ShowList();
+            list.SetItemChecked(0, true);
             list.Drop("G101", ItemCentre(list, 2));
             CollectionAssert.AreEqual(new[] { "G103", "D301", "G101", "K511" }, list.Items);
+            CollectionAssert.AreEqual(new[] { "G101" }, list.CheckedItems);
             list.Drop("K511", ItemCentre(list, 0));
             CollectionAssert.AreEqual(new[] { "K511", "G103", "D301", "G101" }, list.Items);
+            list.SetItemChecked(1, true);
             list.Drop("G103", list.PointToScreen(new Point(30, list.ClientSize.Height - 2)));
             CollectionAssert.AreEqual(new[] { "K511", "D301", "G101", "G103" }, list.Items);
+            CollectionAssert.AreEqual(new[] { "G101", "G103" }, list.CheckedItems);
         }
 
         [Test]
-        public void LeftClickTogglesTheCheck()
+        public void OnlyTheListsOwnItemsAreDropped()
+        {
+            DropList list = ShowList();
+            Assert.AreEqual(DragDropEffects.Move, list.DragOver(new DataObject("D301")));
+            Assert.AreEqual(DragDropEffects.None, list.DragOver(new DataObject(DataFormats.FileDrop, new[] { "/tmp/G101" })));
+        }
+
+        [Test]
+        public void LeftClickTogglesTheCheckAndADragKeepsIt()
         {
             DropList list = ShowList();
             Point point = ItemCentre(list, 1);
@@ -94,6 +113,18 @@ namespace Galrinia.Train.Tests
                 Assert.AreEqual(click == 1, list.GetItemChecked(1));
             }
             CollectionAssert.AreEqual(new[] { "G101", "G103", "D301", "K511" }, list.Items);
+            // A real drag of a checked item: it moves with its check, and no other item is toggled.
+            list.SetItemChecked(0, true);
+            Point from = ItemCentre(list, 0), to = ItemCentre(list, 2);
+            // The list takes the events while the pointer moves, since the drag starts on the press.
+            Process drag = Process.Start("xdotool", string.Format("mousemove {0} {1} mousedown 1 sleep 0.3 mousemove {0} {2} sleep 0.3 mousemove {0} {3} sleep 0.3 mouseup 1 sleep 0.7",
+                from.X, from.Y, from.Y + 8, to.Y));
+            while (!drag.HasExited)
+            {
+                Application.DoEvents();
+            }
+            CollectionAssert.AreEqual(new[] { "G103", "D301", "G101", "K511" }, list.Items);
+            CollectionAssert.AreEqual(new[] { "G101" }, list.CheckedItems);
         }
     }
 }

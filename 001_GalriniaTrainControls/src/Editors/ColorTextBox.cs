@@ -54,14 +54,15 @@ namespace Galrinia.Train.Controls.Editors
         /// <param name="color"></param>
         public virtual void AppendText(string text, Color color)
         {
+            // Appended text sits at the end. With 10 characters and "abcd" added, start is 10 and
+            // the length 14. The box may keep a line break as one character, so the appended
+            // length is measured rather than taken from text.
+            int start = this.TextLength;
+
             base.AppendText(text);
 
-            // Appended text sits at the end. With 10 characters and "abcd" added, the length is 14
-            // and start is 10.
-            int start = this.TextLength - text.Length;
-
             if (start > -1)
-                this.Select(start, text.Length);
+                this.Select(start, this.TextLength - start);
 
             // Only the selected range, the text just added, takes the color.
             SelectionColor = color;

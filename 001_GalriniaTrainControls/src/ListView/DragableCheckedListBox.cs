@@ -38,14 +38,17 @@ namespace Galrinia.Train.Controls.ListView
         {
             base.OnMouseDown(e);
             // Taken before the drag, because the drop removes and reinserts the selected item. The
-            // check toggle below uses this original position.
+            // check toggle below compares the item's place with this original position.
             int index = SelectedIndex;
+            object item = SelectedItem;
             // Right clicks and double clicks do not start a drag.
             if (SelectedItem == null || e.Button != MouseButtons.Left || e.Clicks == 2)
                 return;
             // DoDragDrop blocks until the drag ends, so OnDragDrop runs before the next line.
             DoDragDrop(SelectedItem, DragDropEffects.All);
-            SetItemChecked(index, !GetItemChecked(index));
+            // A click leaves the item in place and toggles its check; a moved item keeps its check.
+            if (Items.IndexOf(item) == index)
+                SetItemChecked(index, !GetItemChecked(index));
         }
         /// <summary>
         /// 当拖动过度时发生
@@ -54,8 +57,10 @@ namespace Galrinia.Train.Controls.ListView
         protected override void OnDragOver(DragEventArgs drgevent)
         {
             base.OnDragOver(drgevent);
-            // Every drag over the list is accepted as a move, whatever data it carries.
-            drgevent.Effect = DragDropEffects.Move;
+            // Only a drag of one of this list's items is accepted as a move; other data, such as
+            // files, is refused.
+            string[] formats = drgevent.Data.GetFormats();
+            drgevent.Effect = formats.Length > 0 && Items.Contains(drgevent.Data.GetData(formats[0])) ? DragDropEffects.Move : DragDropEffects.None;
         }
         /// <summary>
         /// 拖动放下时发生
@@ -70,15 +75,18 @@ namespace Galrinia.Train.Controls.ListView
             // The dragged item comes from the drag data: under Mono the selection follows the
             // mouse during the drag, so SelectedItem is the item under the drop point by now.
             object obj = drgevent.Data.GetData(drgevent.Data.GetFormats()[0]);
+            // Removing the item drops its check, so the check goes back with it.
+            bool isChecked = GetItemChecked(Items.IndexOf(obj));
             Items.Remove(obj);
             if (index < 0)
             {
-                Items.Add(obj);
+                Items.Add(obj, isChecked);
                 return;
             }
             // The index was measured before the removal. Moving item 1 onto item 3 places it after
             // the item that was at 3, now at 2.
             Items.Insert(index, obj);
+            SetItemChecked(index, isChecked);
         }
         /// <summary>
         /// 释放资源
