@@ -578,6 +578,11 @@ namespace Galrinia.Train.UI
             }
             this.groupBox8.Visible = true;
             this.pnlRandCode.Visible = true;
+            // The image replaced, the form's own copy or a loading image, is released.
+            if (this.pbOrderRandCodeImage.Image != null)
+            {
+                this.pbOrderRandCodeImage.Image.Dispose();
+            }
             this.pbOrderRandCodeImage.Image = image;
             this.Show();
             this.Activate();
@@ -829,6 +834,7 @@ namespace Galrinia.Train.UI
             {
                 orderRandCodeImage.Clone()
             });
+            orderRandCodeImage.Dispose();
             // Sleeps in 50 ms steps from 30000 down past 0, about 601 steps or roughly 30 seconds.
             // The alert sound stops once the counter reaches 26661 or less, which happens on the
             // 67th step (30000 − 67×50 = 26650), about 3.35 seconds in.
@@ -848,9 +854,12 @@ namespace Galrinia.Train.UI
                 }
                 if (!this.submitpro)
                 {
-                    return;
+                    break;
                 }
             }
+            // An early end leaves the alert sound looping unless it is stopped here.
+            soundPlayer.Stop();
+            soundPlayer.Dispose();
         }
 
         /// <summary>
@@ -945,13 +954,13 @@ namespace Galrinia.Train.UI
 
         private void timerClock_Tick(object sender, EventArgs e)
         {
-            // Hours 23 through 6 form one window and hours 7 through 22 the other. In both,
-            // nothing happens while btnStart is disabled. Otherwise the first window clicks Stop,
-            // and the second refreshes the login code image and clicks Start.
+            // Hours 23 through 6 form one window and hours 7 through 22 the other. btnStart is
+            // disabled while booking runs: then the first window clicks Stop, and otherwise the
+            // second refreshes the login code image and clicks Start.
             int nowDate = DateTime.Now.Hour;
             if ((nowDate >= 23) || ((nowDate >= 0) && (nowDate < 7)))
             {
-                if (btnStart.Enabled == false)
+                if (btnStart.Enabled == true)
                 {
                     return;
                 }
@@ -1197,6 +1206,10 @@ namespace Galrinia.Train.UI
         private void bwStartService_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             this.txtOrderRandCodeString.Text = string.Empty;
+            if (this.pbOrderRandCodeImage.Image != null)
+            {
+                this.pbOrderRandCodeImage.Image.Dispose();
+            }
             this.pbOrderRandCodeImage.Image = null;
             this.pnlRandCode.Visible = false;
             if (!this.submit)
@@ -1228,6 +1241,10 @@ namespace Galrinia.Train.UI
         private void bwConfirmOrder_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             this.txtOrderRandCodeString.Text = string.Empty;
+            if (this.pbOrderRandCodeImage.Image != null)
+            {
+                this.pbOrderRandCodeImage.Image.Dispose();
+            }
             this.pbOrderRandCodeImage.Image = Resources.myloading;
         }
 
