@@ -234,7 +234,7 @@ namespace Galrinia.Train.Tests
         [Test]
         public void StartWithoutTheMarkerShowsANoticeAndExits()
         {
-            Process program = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(Root, "002_GalriniaTrainUI/bin/Debug/GalriniaTrainUI.exe") + "\"") { UseShellExecute = false });
+            Process program = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(Root, "GalriniaTrainUI/bin/Debug/GalriniaTrainUI.exe") + "\"") { UseShellExecute = false });
             Process.Start("xdotool", "search --sync --name ^OK$ windowfocus --sync key Return").WaitForExit(20000);
             Assert.IsTrue(program.WaitForExit(20000));
             Assert.AreEqual(0, program.ExitCode);
