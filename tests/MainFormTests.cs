@@ -299,7 +299,7 @@ namespace Galrinia.Train.Tests
             Assert.AreEqual(2, trains.CheckedItems.Count);
             Assert.AreEqual("G1\t北京南(09:00)\t→\t上海虹桥(13:28)\t\t04:28", trains.GetItemText(trains.Items[0]));
             Assert.AreEqual("G105", ((QueryLeftNewDTOData)trains.Items[1]).queryLeftNewDTO.station_train_code);
-            Assert.AreEqual(DateTime.Today.AddDays(1).ToString("yyyy-MM-dd"), Get<Label>("labelData").Text);
+            Assert.AreEqual(DateTime.Today.AddDays(1).ToString("yyyy-MM-dd"), Get<Label>("labelDate").Text);
             ClickLink(Get<LinkLabel>("lnkInvert"));
             Assert.AreEqual(0, trains.CheckedItems.Count);
             ClickLink(Get<LinkLabel>("lnkAll"));

@@ -59,7 +59,7 @@ namespace Galrinia.Train.UI
             this.gbPassenger = new System.Windows.Forms.GroupBox();
             this.clbPassenger = new System.Windows.Forms.CheckedListBox();
             this.gbTrain = new System.Windows.Forms.GroupBox();
-            this.labelData = new System.Windows.Forms.Label();
+            this.labelDate = new System.Windows.Forms.Label();
             this.label10 = new System.Windows.Forms.Label();
             this.lnkInvert = new System.Windows.Forms.LinkLabel();
             this.lnkAll = new System.Windows.Forms.LinkLabel();
@@ -537,7 +537,7 @@ namespace Galrinia.Train.UI
             // 
             // gbTrain
             // 
-            this.gbTrain.Controls.Add(this.labelData);
+            this.gbTrain.Controls.Add(this.labelDate);
             this.gbTrain.Controls.Add(this.label10);
             this.gbTrain.Controls.Add(this.lnkInvert);
             this.gbTrain.Controls.Add(this.lnkAll);
@@ -551,13 +551,13 @@ namespace Galrinia.Train.UI
             this.gbTrain.TabStop = false;
             this.gbTrain.Text = "车次信息";
             // 
-            // labelData
+            // labelDate
             // 
-            this.labelData.AutoSize = true;
-            this.labelData.Location = new System.Drawing.Point(69, 17);
-            this.labelData.Name = "labelData";
-            this.labelData.Size = new System.Drawing.Size(0, 12);
-            this.labelData.TabIndex = 13;
+            this.labelDate.AutoSize = true;
+            this.labelDate.Location = new System.Drawing.Point(69, 17);
+            this.labelDate.Name = "labelDate";
+            this.labelDate.Size = new System.Drawing.Size(0, 12);
+            this.labelDate.TabIndex = 13;
             // 
             // label10
             // 
@@ -811,8 +811,8 @@ namespace Galrinia.Train.UI
             this.Name = "MainForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "飞鸿火车票";
-            this.Load += new System.EventHandler(this.MaiForm_Load);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.MaiForm_KeyDown);
+            this.Load += new System.EventHandler(this.MainForm_Load);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.MainForm_KeyDown);
             this.groupBox2.ResumeLayout(false);
             this.groupBox2.PerformLayout();
             this.groupBox1.ResumeLayout(false);
@@ -892,7 +892,7 @@ namespace Galrinia.Train.UI
         private System.Windows.Forms.Label labelSeat;
         private System.Windows.Forms.Label labelPassenger;
         private System.Windows.Forms.CheckedListBox clbTrain;
-        private System.Windows.Forms.Label labelData;
+        private System.Windows.Forms.Label labelDate;
         private System.Windows.Forms.Label label10;
         private System.Windows.Forms.GroupBox groupBox2;
         private System.Windows.Forms.Label label4;

@@ -148,7 +148,7 @@ namespace Galrinia.Train.UI
         /// On load, starts initialisation in the background; its completion handler then fetches
         /// the first login code image. The travel date labels stay hidden until a train is added.
         /// </summary>
-        private void MaiForm_Load(object sender, EventArgs e)
+        private void MainForm_Load(object sender, EventArgs e)
         {
             if (!this.bwInit.IsBusy)
             {
@@ -156,7 +156,7 @@ namespace Galrinia.Train.UI
             }
 
             this.label10.Visible = false;
-            this.labelData.Visible = false;
+            this.labelDate.Visible = false;
         }
 
         /// <summary>
@@ -215,13 +215,13 @@ namespace Galrinia.Train.UI
         }
 
         //查询列车信息
-        private void frm_OnAddingTrain(object sender, List<QueryLeftNewDTOData> data, string cfdata)
+        private void frm_OnAddingTrain(object sender, List<QueryLeftNewDTOData> data, string date)
         {
-            // cfdata becomes labelData's text, which GetOrderDateTimes later parses as the travel
+            // The date becomes labelDate's text, which GetOrderDateTimes later parses as the travel
             // date. Every added train starts checked.
             this.label10.Visible = true;
-            this.labelData.Visible = true;
-            this.labelData.Text = cfdata;
+            this.labelDate.Visible = true;
+            this.labelDate.Text = date;
             this.trainData = data;
             this.BindTrains();
             for (int i = 0; i < this.clbTrain.Items.Count; i++)
@@ -276,7 +276,7 @@ namespace Galrinia.Train.UI
         /// KeyPreview is on, so these keys reach the form whatever control has focus; F4 is matched
         /// but does nothing.
         /// </summary>
-        private void MaiForm_KeyDown(object sender, KeyEventArgs e)
+        private void MainForm_KeyDown(object sender, KeyEventArgs e)
         {
             switch (e.KeyCode)
             {
@@ -466,16 +466,16 @@ namespace Galrinia.Train.UI
         }
 
         /// <summary>
-        /// Yields at most one date: labelData's text plus a midnight time, parsed with
+        /// Yields at most one date: labelDate's text plus a midnight time, parsed with
         /// Convert.ToDateTime. An empty label gives an empty list, and CheckStartInput then reports
         /// it.
         /// </summary>
         private List<DateTime> GetOrderDateTimes()
         {
             List<DateTime> dateTimes = new List<DateTime>();
-            if (labelData.Text != "")
+            if (labelDate.Text != "")
             {
-                dateTimes.Add(Convert.ToDateTime(labelData.Text + " 00:00:00"));
+                dateTimes.Add(Convert.ToDateTime(labelDate.Text + " 00:00:00"));
             }
 
             return dateTimes;
@@ -957,8 +957,8 @@ namespace Galrinia.Train.UI
             // Hours 23 through 6 form one window and hours 7 through 22 the other. btnStart is
             // disabled while booking runs: then the first window clicks Stop, and otherwise the
             // second refreshes the login code image and clicks Start.
-            int nowDate = DateTime.Now.Hour;
-            if ((nowDate >= 23) || ((nowDate >= 0) && (nowDate < 7)))
+            int hour = DateTime.Now.Hour;
+            if ((hour >= 23) || ((hour >= 0) && (hour < 7)))
             {
                 if (btnStart.Enabled == true)
                 {

@@ -13,7 +13,7 @@ namespace Galrinia.Train.UI
     /// </summary>
     public partial class TrainSearchForm : Form
     {
-        public delegate void AddingTrainHandler(object sender, List<QueryLeftNewDTOData> data, string cfdata);
+        public delegate void AddingTrainHandler(object sender, List<QueryLeftNewDTOData> data, string date);
 
         public event AddingTrainHandler OnAddingTrain;
 
