@@ -486,9 +486,9 @@ namespace Galrinia.Train.UI
             int netConnectionInternet = 0;
             // The helper reports whether the machine has any internet connection; the result is
             // only logged and never stops startup.
-            bool flag = InternetHelper.InternetGetConnectedState(ref netConnectionInternet, netConnectionInternet);
+            bool connected = InternetHelper.InternetGetConnectedState(ref netConnectionInternet, netConnectionInternet);
             this.ScrollMessage("正在检测网络环境...");
-            if (flag)
+            if (connected)
             {
                 this.ScrollMessage("检测网络环境完毕,网络畅通.");
                 return;
@@ -500,16 +500,16 @@ namespace Galrinia.Train.UI
         /// true means idle: the inputs and Start are enabled and Stop and the loading animation are
         /// off; false reverses every one.
         /// </summary>
-        private void SetUIEnable(bool flag)
+        private void SetUIEnable(bool enabled)
         {
-            this.gbLogin12306.Enabled = flag;
-            this.gbPassenger.Enabled = flag;
-            this.gbSeat.Enabled = flag;
-            this.gbTrain.Enabled = flag;
-            this.btnStart.Enabled = flag;
-            this.btnStop.Enabled = !flag;
-            this.pbLoading.Enabled = !flag;
-            this.pbLoading.Visible = !flag;
+            this.gbLogin12306.Enabled = enabled;
+            this.gbPassenger.Enabled = enabled;
+            this.gbSeat.Enabled = enabled;
+            this.gbTrain.Enabled = enabled;
+            this.btnStart.Enabled = enabled;
+            this.btnStop.Enabled = !enabled;
+            this.pbLoading.Enabled = !enabled;
+            this.pbLoading.Visible = !enabled;
         }
 
         private bool CheckLoginInput()
@@ -773,41 +773,41 @@ namespace Galrinia.Train.UI
                 ShortToken = tokenArray[2]
             };
             this.ScrollMessage("正在查询排队详情...");
-            ServerResponseResult<GetQueueCountAsyncData> serverResponseResult2 = this.ticketService.GetQueueCountAsync(train, qe, passengers, this.token);
-            if (serverResponseResult2 == null)
+            ServerResponseResult<GetQueueCountAsyncData> queueCountResult = this.ticketService.GetQueueCountAsync(train, qe, passengers, this.token);
+            if (queueCountResult == null)
             {
                 this.ScrollMessage("查询排队详情失败.", this.errorColor);
                 this.submit = false;
                 return;
             }
-            if (!serverResponseResult2.status || serverResponseResult2.data == null)
+            if (!queueCountResult.status || queueCountResult.data == null)
             {
-                string message2 = string.Empty;
-                if (serverResponseResult2.messages != null)
+                string message = string.Empty;
+                if (queueCountResult.messages != null)
                 {
-                    message2 = serverResponseResult2.messages.Aggregate(string.Empty, (string current, object m) => current + string.Format("{0},", m)).TrimEnd(new char[]
+                    message = queueCountResult.messages.Aggregate(string.Empty, (string current, object m) => current + string.Format("{0},", m)).TrimEnd(new char[]
                     {
                         ','
                     });
                 }
-                this.ScrollMessage(string.Format("查询排队详情失败,{0}.", message2), this.errorColor);
+                this.ScrollMessage(string.Format("查询排队详情失败,{0}.", message), this.errorColor);
                 this.submit = false;
                 return;
             }
-            this.ScrollMessage(string.Format("本次列车您选择的[{0}]尚有余票{1}张.", qe.SeatType.Text, serverResponseResult2.data.count));
+            this.ScrollMessage(string.Format("本次列车您选择的[{0}]尚有余票{1}张.", qe.SeatType.Text, queueCountResult.data.count));
             // op_2 and countT come back as strings and are compared as text; both only add log
             // lines and never stop the order.
-            if (serverResponseResult2.data.op_2 == "true")
+            if (queueCountResult.data.op_2 == "true")
             {
                 this.ScrollMessage("目前排队人数已经超过余票张数,请您选择其他席别或车次.", this.errorColor);
             }
-            if (serverResponseResult2.data.countT != "0")
+            if (queueCountResult.data.countT != "0")
             {
-                this.ScrollMessage(string.Format("目前排队人数{0}人.", serverResponseResult2.data.countT));
+                this.ScrollMessage(string.Format("目前排队人数{0}人.", queueCountResult.data.countT));
             }
             this.ScrollMessage("成功查询排队详情.");
             // The queue response's ticket value is added to the token before confirmation.
-            this.token.ticket = serverResponseResult2.data.ticket;
+            this.token.ticket = queueCountResult.data.ticket;
             this.ScrollMessage("正在获取验证码图片...");
             Image orderRandCodeImage = this.ticketService.GetOrderRandCodeImage();
             if (orderRandCodeImage == null)
@@ -838,11 +838,11 @@ namespace Galrinia.Train.UI
             // Sleeps in 50 ms steps from 30000 down past 0, about 601 steps or roughly 30 seconds.
             // The alert sound stops once the counter reaches 26661 or less, which happens on the
             // 67th step (30000 − 67×50 = 26650), about 3.35 seconds in.
-            for (int num = 30000; num >= 0; )
+            for (int timeLeft = 30000; timeLeft >= 0; )
             {
                 Thread.Sleep(50);
-                num -= 50;
-                if (num <= 26661)
+                timeLeft -= 50;
+                if (timeLeft <= 26661)
                 {
                     soundPlayer.Stop();
                 }
@@ -881,22 +881,22 @@ namespace Galrinia.Train.UI
             }
             if (!serverResponseResult.status || serverResponseResult.data == null || !serverResponseResult.data.submitStatus)
             {
-                string arg;
+                string reason;
                 // A null data object gives an empty reason, and the errMsg value randCodeError is
                 // shown as a wrong-code message; any other errMsg is shown as sent.
                 if (serverResponseResult.data == null)
                 {
-                    arg = string.Empty;
+                    reason = string.Empty;
                 }
                 else if (serverResponseResult.data.errMsg == "randCodeError")
                 {
-                    arg = "验证码错误";
+                    reason = "验证码错误";
                 }
                 else
                 {
-                    arg = serverResponseResult.data.errMsg;
+                    reason = serverResponseResult.data.errMsg;
                 }
-                this.ScrollMessage(string.Format("确认订单失败,{0}.", arg), this.errorColor);
+                this.ScrollMessage(string.Format("确认订单失败,{0}.", reason), this.errorColor);
                 this.submit = false;
                 this.submitpro = false;
                 return;
@@ -1311,16 +1311,16 @@ namespace Galrinia.Train.UI
 
         private string GetAssemblyPath()
         {
-            string s1 = System.Reflection.Assembly.GetExecutingAssembly().CodeBase;
-            s1 = s1.Substring(8, s1.Length - 8);
-            string[] a = s1.Split('/');
-            string s = "";
-            for (int i = 0; i < a.Length - 1; i++)
+            string codeBase = System.Reflection.Assembly.GetExecutingAssembly().CodeBase;
+            codeBase = codeBase.Substring(8, codeBase.Length - 8);
+            string[] parts = codeBase.Split('/');
+            string path = "";
+            for (int i = 0; i < parts.Length - 1; i++)
             {
-                s += a[i];
-                s += "/";
+                path += parts[i];
+                path += "/";
             }
-            return s;
+            return path;
         }
     }
 }
