@@ -247,7 +247,7 @@ namespace Galrinia.Train.UI
             this.ScrollMessage("已启动自动订票.");
             this.SetUIEnable(false);
             this.timer.Interval = (int)this.nudTick.Value;
-            this.runTimes = 0L;
+            this.runTimes = 0;
             this.timer.Start();
         }
 
@@ -382,9 +382,8 @@ namespace Galrinia.Train.UI
 
             message = string.Format("{0}，恭喜您，您的12306帐号[{1}]订票成功！{2}", Context.RealName, Context.UserName, message);
 
-            string To = passenger.email;
-            string Subject = string.Format("飞鸿浏览器提醒--{0}--购票信息", Context.SystemName);
-            MailHelper.Send(Context.MailAddress, passenger.email, Subject, message + "\r\n\r\n\r\n by 飞鸿浏览器\r\n http://www.feihong.example");
+            string subject = string.Format("飞鸿浏览器提醒--{0}--购票信息", Context.SystemName);
+            MailHelper.Send(Context.MailAddress, passenger.email, subject, message + "\r\n\r\n\r\n by 飞鸿浏览器\r\n http://www.feihong.example");
             // MessageBox.Show blocks this UI-thread call, so the looping sound plays until the box
             // is dismissed and is then stopped.
             SoundPlayer soundPlayer = new SoundPlayer(Resources.Message);
@@ -593,18 +592,18 @@ namespace Galrinia.Train.UI
         {
             // ToList copies the checked items, so the condition keeps the selection made at start
             // time.
-            return this.clbPassenger.CheckedItems.Cast<PassengerDTOs>().ToList<PassengerDTOs>();
+            return this.clbPassenger.CheckedItems.Cast<PassengerDTOs>().ToList();
         }
 
         private List<Seat> GetOrderSeatTypes()
         {
-            return this.clbSeat.CheckedItems.Cast<Seat>().ToList<Seat>();
+            return this.clbSeat.CheckedItems.Cast<Seat>().ToList();
         }
 
         private List<QueryLeftNewDTOData> GetOrderTrains()
         {
             return
-                this.clbTrain.CheckedItems.Cast<QueryLeftNewDTOData>().ToList<QueryLeftNewDTOData>();
+                this.clbTrain.CheckedItems.Cast<QueryLeftNewDTOData>().ToList();
         }
 
         private Condition GetCondition()
@@ -631,7 +630,7 @@ namespace Galrinia.Train.UI
             {
                 foreach (QueryLeftNewDTOData train in this.condition.Trains)
                 {
-                    this.runTimes += 1L;
+                    this.runTimes += 1;
                     // Clears any leftover order code; an empty box does not trigger confirmation.
                     this.txtOrderRandCodeString.Text = string.Empty;
                     this.ScrollMessage(string.Format("开始第{0}次查询...", runTimes));
@@ -645,7 +644,7 @@ namespace Galrinia.Train.UI
                         // SingleOrDefault returns null when the train is missing from the fresh
                         // results and throws when the code appears twice; the throw is caught and
                         // logged by bwStartService_DoWork.
-                        QueryLeftNewDTOData queryLeftNewDTOData = trainDatas.SingleOrDefault((QueryLeftNewDTOData m) => m.queryLeftNewDTO.station_train_code == train.queryLeftNewDTO.station_train_code);
+                        QueryLeftNewDTOData queryLeftNewDTOData = trainDatas.SingleOrDefault(m => m.queryLeftNewDTO.station_train_code == train.queryLeftNewDTO.station_train_code);
                         if (queryLeftNewDTOData == null)
                         {
                             this.ScrollMessage(string.Format("未查询出{0}次列车余票信息.", train.queryLeftNewDTO.station_train_code), this.errorColor);
@@ -696,17 +695,12 @@ namespace Galrinia.Train.UI
         private void OrderTicket(QueryLeftNewDTOData train, List<PassengerDTOs> passengers, QueryEntity qe)
         {
             this.ScrollMessage("开始订票...");
-            string passengerName = passengers.Aggregate(string.Empty, (string current, PassengerDTOs passenger) => current + passenger.passenger_name + ",").TrimEnd(new char[]
-            {
-                ','
-            });
-            this.ScrollMessage(string.Format("开始为[{0}]预订[{1}][{2}]次[{3}]票...", new object[]
-            {
+            string passengerName = passengers.Aggregate(string.Empty, (current, passenger) => current + passenger.passenger_name + ",").TrimEnd(',');
+            this.ScrollMessage(string.Format("开始为[{0}]预订[{1}][{2}]次[{3}]票...",
                 passengerName,
                 qe.train_date,
                 train.queryLeftNewDTO.station_train_code,
-                qe.SeatType.Text
-            }));
+                qe.SeatType.Text));
             this.passengerTicketStr.Clear();
             this.oldPassengerStr.Clear();
             foreach (PassengerDTOs passengerDTOs in passengers)
@@ -714,14 +708,12 @@ namespace Galrinia.Train.UI
                 // One segment per passenger: seat value, 0, 1, name, ID type code, ID number,
                 // mobile, N, then an underscore. For seat S and passenger N/T/I/M this gives
                 // "S,0,1,N,T,I,M,N_", and the segments are joined end to end.
-                this.passengerTicketStr.AppendFormat("{0},0,1,{1},{2},{3},{4},N_", new object[]
-                {
+                this.passengerTicketStr.AppendFormat("{0},0,1,{1},{2},{3},{4},N_",
                     qe.SeatType.Value,
                     passengerDTOs.passenger_name,
                     passengerDTOs.passenger_id_type_code,
                     passengerDTOs.passenger_id_no,
-                    passengerDTOs.mobile_no
-                });
+                    passengerDTOs.mobile_no);
                 // Shorter segment per passenger: name, ID type code, ID number, then 1 and an
                 // underscore, for example "N,T,I,1_".
                 this.oldPassengerStr.AppendFormat("{0},{1},{2},1_", passengerDTOs.passenger_name, passengerDTOs.passenger_id_type_code, passengerDTOs.passenger_id_no);
@@ -739,10 +731,7 @@ namespace Galrinia.Train.UI
                 string message = string.Empty;
                 if (serverResponseResult.messages != null && serverResponseResult.messages.Count > 0)
                 {
-                    message = serverResponseResult.messages.Aggregate(string.Empty, (string current, object m) => current + string.Format("{0},", m)).TrimEnd(new char[]
-                    {
-                        ','
-                    });
+                    message = serverResponseResult.messages.Aggregate(string.Empty, (current, m) => current + string.Format("{0},", m)).TrimEnd(',');
                     // Server messages are joined with commas. The embedded incomplete-order link
                     // is replaced by Context.InitNoCompleteUrl, full-width commas become ASCII
                     // commas and exclamation marks are removed.
@@ -755,10 +744,7 @@ namespace Galrinia.Train.UI
             // The result must hold at least three '#'-separated parts: "a#b#c" gives Q=a,
             // LongToken=b, ShortToken=c, extra parts are ignored and fewer than three counts as
             // failure.
-            string[] tokenArray = serverResponseResult.data.result.Split(new char[]
-            {
-                '#'
-            });
+            string[] tokenArray = serverResponseResult.data.result.Split('#');
             if (tokenArray.Length < 3)
             {
                 this.ScrollMessage("提交订单请求失败.", this.errorColor);
@@ -785,10 +771,7 @@ namespace Galrinia.Train.UI
                 string message = string.Empty;
                 if (queueCountResult.messages != null)
                 {
-                    message = queueCountResult.messages.Aggregate(string.Empty, (string current, object m) => current + string.Format("{0},", m)).TrimEnd(new char[]
-                    {
-                        ','
-                    });
+                    message = queueCountResult.messages.Aggregate(string.Empty, (current, m) => current + string.Format("{0},", m)).TrimEnd(',');
                 }
                 this.ScrollMessage(string.Format("查询排队详情失败,{0}.", message), this.errorColor);
                 this.submit = false;
@@ -819,10 +802,7 @@ namespace Galrinia.Train.UI
             this.ScrollMessage("成功获取验证码图片.");
             // Invoke runs ShowRand on the UI thread and waits for it; the image passed is a clone,
             // so the form gets its own copy.
-            this.Invoke(new CommonHandler(this.ShowRand), new object[]
-            {
-                orderRandCodeImage.Clone()
-            });
+            this.Invoke(new CommonHandler(this.ShowRand), orderRandCodeImage.Clone());
             SoundPlayer soundPlayer = new SoundPlayer(Resources.train);
             soundPlayer.PlayLooping();
             // Reset both flags right before waiting, so only ConfirmOrder's outcome for this order
@@ -830,10 +810,7 @@ namespace Galrinia.Train.UI
             this.submit = false;
             this.submitpro = true;
             this.ScrollMessage("票已经锁定，请在30秒内填入提交订单验证码.", this.errorColor);
-            this.Invoke(new CommonHandler(this.ShowRand), new object[]
-            {
-                orderRandCodeImage.Clone()
-            });
+            this.Invoke(new CommonHandler(this.ShowRand), orderRandCodeImage.Clone());
             orderRandCodeImage.Dispose();
             // Sleeps in 50 ms steps from 30000 down past 0, about 601 steps or roughly 30 seconds.
             // The alert sound stops once the counter reaches 26661 or less, which happens on the
@@ -925,7 +902,7 @@ namespace Galrinia.Train.UI
             {
                 noCompleteData = TicketHelper.GetNoCompleteData();
             }
-            while ((string.IsNullOrWhiteSpace(noCompleteData) && sw.ElapsedMilliseconds <= 5000L));
+            while (string.IsNullOrWhiteSpace(noCompleteData) && sw.ElapsedMilliseconds <= 5000);
             sw.Stop();
             if (string.IsNullOrWhiteSpace(noCompleteData))
             {
@@ -1256,7 +1233,7 @@ namespace Galrinia.Train.UI
         private void clbPassenger_SelectedIndexChanged(object sender, EventArgs e)
         {
             List<PassengerDTOs> checkPassenger =
-                this.clbPassenger.CheckedItems.Cast<PassengerDTOs>().ToList<PassengerDTOs>();
+                this.clbPassenger.CheckedItems.Cast<PassengerDTOs>().ToList();
             labelPassenger.Text = "";
             for (int i = 0; i < checkPassenger.Count; i++)
             {
@@ -1280,7 +1257,7 @@ namespace Galrinia.Train.UI
         private void clbSeat_SelectedIndexChanged(object sender, EventArgs e)
         {
             List<Seat> checkSeat =
-                            this.clbSeat.CheckedItems.Cast<Seat>().ToList<Seat>();
+                            this.clbSeat.CheckedItems.Cast<Seat>().ToList();
             labelSeat.Text = "";
             for (int i = 0; i < checkSeat.Count; i++)
             {
