@@ -608,14 +608,13 @@ namespace Galrinia.Train.UI
 
         private Condition GetCondition()
         {
-            Condition condition = new Condition
+            return new Condition
             {
                 Dates = this.GetOrderDateTimes(),
                 Passengers = this.GetOrderPassengers(),
                 Seats = this.GetOrderSeatTypes(),
                 Trains = this.GetOrderTrains()
             };
-            return condition;
         }
 
         /// <summary>
