@@ -577,15 +577,23 @@ namespace Galrinia.Train.UI
             }
             this.groupBox8.Visible = true;
             this.pnlRandCode.Visible = true;
-            // The image replaced, the form's own copy or a loading image, is released.
+            this.SetOrderRandCodeImage(image);
+            this.Show();
+            this.Activate();
+            this.txtOrderRandCodeString.Focus();
+        }
+
+        /// <summary>
+        /// Shows an image in the order code box and releases the one it replaces: the form's own
+        /// copy of a code image or a loading image.
+        /// </summary>
+        private void SetOrderRandCodeImage(Image image)
+        {
             if (this.pbOrderRandCodeImage.Image != null)
             {
                 this.pbOrderRandCodeImage.Image.Dispose();
             }
             this.pbOrderRandCodeImage.Image = image;
-            this.Show();
-            this.Activate();
-            this.txtOrderRandCodeString.Focus();
         }
 
         private List<PassengerDTOs> GetOrderPassengers()
@@ -1182,11 +1190,7 @@ namespace Galrinia.Train.UI
         private void bwStartService_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             this.txtOrderRandCodeString.Text = string.Empty;
-            if (this.pbOrderRandCodeImage.Image != null)
-            {
-                this.pbOrderRandCodeImage.Image.Dispose();
-            }
-            this.pbOrderRandCodeImage.Image = null;
+            this.SetOrderRandCodeImage(null);
             this.pnlRandCode.Visible = false;
             if (!this.submit)
             {
@@ -1217,11 +1221,7 @@ namespace Galrinia.Train.UI
         private void bwConfirmOrder_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             this.txtOrderRandCodeString.Text = string.Empty;
-            if (this.pbOrderRandCodeImage.Image != null)
-            {
-                this.pbOrderRandCodeImage.Image.Dispose();
-            }
-            this.pbOrderRandCodeImage.Image = Resources.myloading;
+            this.SetOrderRandCodeImage(Resources.myloading);
         }
 
         /// <summary>
